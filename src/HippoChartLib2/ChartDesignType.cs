@@ -1,0 +1,9 @@
+namespace Hippo
+{
+    public enum ChartDesignType
+    {
+        Designable = 0,
+        Default = 1,
+        Classic = 2
+    }
+}

@@ -1,0 +1,8 @@
+namespace Hippo
+{
+    public enum LineApears
+    {
+        Deafult = 0,
+        Point=1
+    }
+}

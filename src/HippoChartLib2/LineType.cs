@@ -1,0 +1,8 @@
+namespace Hippo
+{
+    public enum LineType
+    {
+        Default = 0,
+        Curved = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace Hippo
+{
+    public enum LineWidth
+    {
+        Default = 0,
+        Thin = 1
+    }
+}

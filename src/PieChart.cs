@@ -80,6 +80,7 @@ namespace Hippo
         {
             BrushPenSets = new BrushPenSet (Palette, IsTransParent, 2, ChartKind.PieGragh);
 
+            InitDesign ();
             ChartGraphic.FillRectangle (new SolidBrush (Palette.DefaultGraphBackColor), graphArea);
 
             if ( InnerRectangle.Width >= InnerRectangle.Height )

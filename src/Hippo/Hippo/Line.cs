@@ -17,25 +17,6 @@ namespace Hippo
     /// </summary>
     /// 
 
-    enum LineWidth
-    {
-        Default,
-        Thin
-    }
-    /// <summary>
-    /// Implemented LineArrowAndRound type with extended enum type
-    /// </summary>
-    enum LineArrowAndRound
-    {
-        Default,
-        Arrow,
-        Round,
-        StartArrow,
-        EndArrow,
-        StartRound,
-        EndRound,
-        RoundArrow
-    }
     /// <summary>
     /// Implemented LinePoint type with extended enum type
     /// </summary>
@@ -45,14 +26,6 @@ namespace Hippo
         CirlcleBlack,
         CrossLine,
         Square
-    }
-    /// <summary>
-    /// Implemented DashType which are Dash, Dot 
-    /// </summary>
-    enum DashType
-    {
-        Dash,
-        Dot
     }
 
     internal class LineChart : BaseChart

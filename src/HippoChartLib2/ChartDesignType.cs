@@ -1,9 +1,0 @@
-namespace Hippo
-{
-    public enum ChartDesignType
-    {
-        Designable = 0,
-        Default = 1,
-        Classic = 2
-    }
-}

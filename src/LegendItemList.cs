@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Hippo
+{
+    /// <summary>
+    /// items of the legend box, kept in the order of their keys
+    /// </summary>
+    internal class LegendItemList : SortedList<int, LegendItem>
+    {
+    }
+}

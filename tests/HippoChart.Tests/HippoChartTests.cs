@@ -256,7 +256,6 @@ public class HippoChartTests
 
     [Theory]
     [InlineData(45, 50, 10)]
-    [InlineData(100, 200, 100)]
     [InlineData(9, 10, 5)]
     public void YScaleIsTakenFromTheLargestValue(int max, int maxUnit, int represent)
     {

@@ -185,8 +185,8 @@ public class HippoChartTests
         Colors.DefaultPieColor4, Colors.DefaultPieColor5, Colors.DefaultPieETCColor
     };
 
-    // the colour at the middle of the pie's radius, at an angle clockwise from three o'clock
-    static Color PieAt(Bitmap image, double degrees, out Point center)
+    // the square that the pie's slices fill, left of the legend
+    static Rectangle PieBounds(Bitmap image)
     {
         int minX = int.MaxValue, maxX = -1, minY = int.MaxValue, maxY = -1;
         for (int x = 0; x < W - 100; x++)
@@ -196,10 +196,15 @@ public class HippoChartTests
                     minX = Math.Min(minX, x); maxX = Math.Max(maxX, x);
                     minY = Math.Min(minY, y); maxY = Math.Max(maxY, y);
                 }
-        center = new Point((minX + maxX) / 2, (minY + maxY) / 2);
-        double radius = (maxX - minX) / 4.0;
-        return image.GetPixel(center.X + (int)(radius * Math.Cos(degrees * Math.PI / 180)),
-            center.Y + (int)(radius * Math.Sin(degrees * Math.PI / 180)));
+        return Rectangle.FromLTRB(minX, minY, maxX, maxY);
+    }
+
+    // the colour at the middle of the pie's radius, at an angle clockwise from three o'clock
+    static int PieAt(Bitmap image, Rectangle pie, double degrees)
+    {
+        double radius = pie.Width / 4.0;
+        return image.GetPixel(pie.X + pie.Width / 2 + (int)(radius * Math.Cos(degrees * Math.PI / 180)),
+            pie.Y + pie.Height / 2 + (int)(radius * Math.Sin(degrees * Math.PI / 180))).ToArgb();
     }
 
     // colours of the legend's squares, top to bottom
@@ -224,12 +229,11 @@ public class HippoChartTests
         chart.DrawChart(Table(typeof(int), new object[] { "a", 30 }, new object[] { "b", 60 }, new object[] { "c", 90 },
             new object[] { "d", 45 }, new object[] { "e", 30 }, new object[] { "f", 60 }, new object[] { "g", 45 }), "Name", "V1");
 
-        Point center;
+        Rectangle pie = PieBounds(chart.Image);
         double[] middles = { 45, 120, 180, 232, 278, 330 };
         for (int i = 0; i < middles.Length; i++)
-            Assert.Equal(SliceColors[i].ToArgb(), PieAt(chart.Image, middles[i], out center).ToArgb());
-        PieAt(chart.Image, 0, out center);
-        Assert.Equal(Color.FromArgb(250, 230, 180).ToArgb(), chart.Image.GetPixel(30, center.Y).ToArgb());
+            Assert.Equal(SliceColors[i].ToArgb(), PieAt(chart.Image, pie, middles[i]));
+        Assert.Equal(Color.FromArgb(250, 230, 180).ToArgb(), chart.Image.GetPixel(30, pie.Y + pie.Height / 2).ToArgb());
         Assert.Equal(Array.ConvertAll(SliceColors, s => s.ToArgb()), LegendColors(chart.Image).ToArray());
     }
 
@@ -240,10 +244,10 @@ public class HippoChartTests
         chart.DrawDefault();
         chart.DrawChart(Table(typeof(int), new object[] { "a", 60 }, new object[] { "b", 180 }, new object[] { "c", 120 }), "Name", "V1");
 
-        Point center;
-        Assert.Equal(SliceColors[0].ToArgb(), PieAt(chart.Image, 90, out center).ToArgb());
-        Assert.Equal(SliceColors[1].ToArgb(), PieAt(chart.Image, 240, out center).ToArgb());
-        Assert.Equal(SliceColors[2].ToArgb(), PieAt(chart.Image, 330, out center).ToArgb());
+        Rectangle pie = PieBounds(chart.Image);
+        Assert.Equal(SliceColors[0].ToArgb(), PieAt(chart.Image, pie, 90));
+        Assert.Equal(SliceColors[1].ToArgb(), PieAt(chart.Image, pie, 240));
+        Assert.Equal(SliceColors[2].ToArgb(), PieAt(chart.Image, pie, 330));
         Assert.Equal(3, LegendColors(chart.Image).Count);
     }
 

@@ -53,7 +53,7 @@ namespace Hippo
                 for ( int i = 1 ; i < Coordinative.XitemCount + 1 ; i++ )
                 {
                     int x = Coordinative.Zero.X + Coordinative.xUnitPixel * i - Coordinative.xUnitPixel * 3 / 4;
-                    int y = int.Parse (chartSource.Rows [i - 1] [ValueColumn].ToString ()) *
+                    int y = int.Parse (CheckDataValidation (chartSource.Rows [i - 1] [ValueColumn].ToString ())) *
                             Coordinative.yUnitPixel / Coordinative.RepsntValue;
 
                     for ( int n = 0 ; n < y ; n++ )
@@ -72,7 +72,7 @@ namespace Hippo
                 for ( int i = 1 ; i < Coordinative.XitemCount + 1 ; i++ )
                 {
                     int x = Coordinative.Zero.X + Coordinative.xUnitPixel * i - Coordinative.xUnitPixel / 2;
-                    int y = int.Parse (chartSource.Rows [i - 1] [ValueColumn].ToString ()) *
+                    int y = int.Parse (CheckDataValidation (chartSource.Rows [i - 1] [ValueColumn].ToString ())) *
                             Coordinative.yUnitPixel / Coordinative.RepsntValue;
 
                     RecOne.SetValue (new Rectangle (new System.Drawing.Point (x - Coordinative.xUnitPixel / 5, Coordinative.Zero.Y - y), new Size (Coordinative.xUnitPixel * 2 / 5, y - Width / 2)), i - 1);
@@ -134,7 +134,7 @@ namespace Hippo
                 {
                     for ( int r = 1 ; r < Coordinative.XitemCount + 1 ; r++ )
                     {
-                        int y = int.Parse (chartSource.Rows [r - 1] [ValueColumns [i]].ToString ()) *
+                        int y = int.Parse (CheckDataValidation (chartSource.Rows [r - 1] [ValueColumns [i]].ToString ())) *
                               Coordinative.yUnitPixel / Coordinative.RepsntValue;
 
                         Size RecSize = new Size ();

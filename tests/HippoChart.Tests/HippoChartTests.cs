@@ -286,16 +286,23 @@ public class HippoChartTests
         AssertColor(Colors.DefaultPieColor1, LineMidpoint(chart.Image, c, values, 0));
     }
 
-    [Fact]
-    public void DecimalValuesAreCutToWholeNumbers()
+    [Theory]
+    [InlineData(ChartKind.LineChart)]
+    [InlineData(ChartKind.CurcularColumnChart)]
+    public void DecimalValuesAreCutToWholeNumbers(ChartKind kind)
     {
         int[] values = { 12, 45 };
         CoordinateChart c = new CoordinateChart();
-        HippoChart chart = Draw(ChartKind.LineChart, Table(typeof(double), new object[] { "a", 12.7 }, new object[] { "b", 45.9 }),
+        HippoChart chart = Draw(kind, Table(typeof(double), new object[] { "a", 12.7 }, new object[] { "b", 45.9 }),
             c, false, "V1");
 
         Assert.Equal(45, c.MaxValue);
         Assert.Equal(12, c.MinValue);
-        AssertColor(Colors.DefaultPieColor1, LineMidpoint(chart.Image, c, values, 0));
+        if (kind == ChartKind.LineChart)
+            AssertColor(Colors.DefaultPieColor1, LineMidpoint(chart.Image, c, values, 0));
+        else
+            for (int i = 1; i <= values.Length; i++)
+                Assert.InRange(FirstDarkY(chart.Image, c.Zero.X + c.xUnitPixel * i - c.xUnitPixel / 2, c),
+                    ValueY(c, values[i - 1]) - 1, ValueY(c, values[i - 1]) + 2);
     }
 }

@@ -67,7 +67,7 @@ namespace Hippo
                     }
                 }
             }
-            else
+            else if ( Coordinative.XitemCount > 0 )
             {
                 for ( int i = 1 ; i < Coordinative.XitemCount + 1 ; i++ )
                 {
@@ -75,7 +75,7 @@ namespace Hippo
                     int y = int.Parse (CheckDataValidation (chartSource.Rows [i - 1] [ValueColumn].ToString ())) *
                             Coordinative.yUnitPixel / Coordinative.RepsntValue;
 
-                    RecOne.SetValue (new Rectangle (new System.Drawing.Point (x - Coordinative.xUnitPixel / 5, Coordinative.Zero.Y - y), new Size (Coordinative.xUnitPixel * 2 / 5, y - Width / 2)), i - 1);
+                    RecOne.SetValue (new Rectangle (new System.Drawing.Point (x - Coordinative.xUnitPixel / 5, Coordinative.Zero.Y - y), new Size (System.Math.Max (1, Coordinative.xUnitPixel * 2 / 5), y - Width / 2)), i - 1);
                     if ( IsDisplayFigures )
                     {
                         ChartGraphic.DrawString (chartSource.Rows [i - 1][ValueColumn].ToString (), new Font ("Arial", 7F, FontStyle.Regular), Sol, new Point (RecOne [i - 1].X, RecOne [i - 1].Y - 10));
@@ -91,6 +91,8 @@ namespace Hippo
 
                 ChartGraphic.FillRectangles (pathGradientBrush1, RecOne);
                 ChartGraphic.DrawRectangles (BrushPenSets.PenSet [0], RecOne);
+                pathGradientBrush1.Dispose ();
+                RecOneGraphicsPath.Dispose ();
             }
         }
 
@@ -112,7 +114,9 @@ namespace Hippo
                 }
                 catch
                 {
-                    innerLegend.BackColor = Color.FromArgb (86 + i * 15, 151 - i * 10, i * 30);
+                    innerLegend.BackColor = Color.FromArgb ((86 + i * 15) & 255, (151 - i * 10) & 255, (i * 30) & 255);
+                    BrushPenSets.BrushSetDefalut.Add (i, new SolidBrush (innerLegend.BackColor));
+                    BrushPenSets.PenSet.Add (i, new Pen (innerLegend.BackColor));
                 }
                 innerLegend.ItemText = ValueColumns [i];
                 Items.Add (i, innerLegend);
@@ -130,7 +134,7 @@ namespace Hippo
                 }
 
                 int x = 0;
-                for ( int d = 0 ; d < dimentionArea ; d++ )
+                for ( int d = 0 ; d < dimentionArea && Coordinative.XitemCount > 0 ; d++ )
                 {
                     for ( int r = 1 ; r < Coordinative.XitemCount + 1 ; r++ )
                     {

@@ -13,19 +13,24 @@ namespace Hippo
         public Graphics AddRegendBox(Graphics graphic, Size boxSize, Point location, LegendItemList items)
         {
             Rectangle box = new Rectangle(location, boxSize);
-            graphic.FillRectangle(new SolidBrush(Color.White), box);
-            graphic.DrawRectangle(new Pen(Color.Gray, 1), box);
+            graphic.FillRectangle(Brushes.White, box);
+            graphic.DrawRectangle(Pens.Gray, box);
 
-            Font font = new Font("Arial", 7, FontStyle.Regular);
-            StringFormat format = new StringFormat();
-            format.Trimming = StringTrimming.EllipsisCharacter;
-            format.FormatFlags = StringFormatFlags.NoWrap;
-            int y = location.Y + 5;
-            foreach (LegendItem item in items.Values)
+            using (Font font = new Font("Arial", 7, FontStyle.Regular))
+            using (StringFormat format = new StringFormat())
             {
-                graphic.FillRectangle(new SolidBrush(item.BackColor), location.X + 5, y, 10, 10);
-                graphic.DrawString(item.ItemText, font, new SolidBrush(Color.Black), new RectangleF(location.X + 19, y - 1, boxSize.Width - 22, 13), format);
-                y += 16;
+                format.Trimming = StringTrimming.EllipsisCharacter;
+                format.FormatFlags = StringFormatFlags.NoWrap;
+                int y = location.Y + 5;
+                foreach (LegendItem item in items.Values)
+                {
+                    using (SolidBrush square = new SolidBrush(item.BackColor))
+                    {
+                        graphic.FillRectangle(square, location.X + 5, y, 10, 10);
+                    }
+                    graphic.DrawString(item.ItemText, font, Brushes.Black, new RectangleF(location.X + 19, y - 1, boxSize.Width - 22, 13), format);
+                    y += 16;
+                }
             }
             return graphic;
         }

@@ -250,7 +250,7 @@ namespace Hippo
                 double w = Convert.ToDouble (gR.Width);
                 double h = Convert.ToDouble (gR.Height);
 
-                double LongRadius = Math.Sqrt (Math.Pow (w, 2) * Math.Pow (Math.Sin (sA), 2) + Math.Pow (h, 2) * Math.Pow (Math.Cos (sA), 2)) / 2;
+                double LongRadius = Math.Sqrt (Math.Pow (w, 2) * Math.Pow (Math.Sin (sA * Math.PI / 180), 2) + Math.Pow (h, 2) * Math.Pow (Math.Cos (sA * Math.PI / 180), 2)) / 2;
 
                 Point leadingPoint = new Point (Convert.ToInt32 (gR.Left + gR.Width / 2 + (LongRadius * Math.Cos (sA * Math.PI / 180))), Convert.ToInt32 (gR.Top + gR.Height / 2 + (LongRadius * Math.Sin (sA * Math.PI / 180))));
 
@@ -360,11 +360,11 @@ namespace Hippo
             {
                 System.Data.DataRow dr = (System.Data.DataRow)s;
 
-                Sum += int.Parse (dr [ValueColumn].ToString ());
+                Sum += ParseValue (dr [ValueColumn]);
 
                 if ( Cur > Length - 1 )
                 {
-                    etc += int.Parse (dr [ValueColumn].ToString ());
+                    etc += ParseValue (dr [ValueColumn]);
                 }
 
                 Cur++;
@@ -380,7 +380,7 @@ namespace Hippo
                     break;
                 }
 
-                DataSources.Add (Cur, int.Parse (dr [ValueColumn].ToString ()));
+                DataSources.Add (Cur, ParseValue (dr [ValueColumn]));
                 ItemNames.Add (Cur, dr [NameColumn].ToString ());
                 Cur++;
             }
@@ -388,9 +388,9 @@ namespace Hippo
             foreach ( object s in DataSources )
             {
                 DictionaryEntry d = (DictionaryEntry)s;
-                percentages.Add (d.Key, (int)d.Value * 100 / Sum);
+                percentages.Add (d.Key, Sum == 0 ? 0 : (int)d.Value * 100 / Sum);
 
-                angles.Add (d.Key, (int)d.Value * 360 / Sum);
+                angles.Add (d.Key, Sum == 0 ? 0 : (int)d.Value * 360 / Sum);
             }
 
             DataSources.Add (Length, etc);
@@ -400,8 +400,15 @@ namespace Hippo
             int sumOfpercent = 0;
             foreach ( object s in angles ) { DictionaryEntry d = (DictionaryEntry)s; sumOfAngles += (int)d.Value; }
             foreach ( object s in percentages ) { DictionaryEntry d = (DictionaryEntry)s; sumOfpercent += (int)d.Value; }
-            percentages.Add (Length, 100 - sumOfpercent);
-            angles.Add (Length, 360 - sumOfAngles);
+            percentages.Add (Length, Sum == 0 ? 0 : 100 - sumOfpercent);
+            angles.Add (Length, Sum == 0 ? 0 : 360 - sumOfAngles);
+        }
+
+        // 빈 값은 0 으로 읽는다
+        private int
+        ParseValue(object value)
+        {
+            return value.ToString ().Trim ().Length == 0 ? 0 : int.Parse (value.ToString ());
         }
         #endregion
     }

@@ -232,6 +232,7 @@ namespace Hippo
                         ResourceManager manager = new ResourceManager("Hippo.Properties.Resources", Assembly.GetExecutingAssembly());
                         Bitmap pin = (Bitmap)manager.GetObject("pin");
                         ChartGraphic.DrawImage(pin, InnerRectangle.Left + 5, InnerRectangle.Top - 8);
+                        pin.Dispose();
                     }
                     catch
                     {

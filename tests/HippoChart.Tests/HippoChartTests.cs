@@ -305,4 +305,92 @@ public class HippoChartTests
                 Assert.InRange(FirstDarkY(chart.Image, c.Zero.X + c.xUnitPixel * i - c.xUnitPixel / 2, c),
                     ValueY(c, values[i - 1]) - 1, ValueY(c, values[i - 1]) + 2);
     }
+
+    [Theory]
+    [InlineData(ChartKind.LineChart)]
+    [InlineData(ChartKind.CurcularColumnChart)]
+    public void ColumnsBeyondTheSixColoursDrawInTheirLegendColour(ChartKind kind)
+    {
+        string[] columns = { "V1", "V2", "V3", "V4", "V5", "V6", "V7", "V8", "V9", "V10" };
+        object[] row = { "a", 5, 10, 15, 20, 25, 30, 35, 40, 45, 50 };
+        CoordinateChart c = new CoordinateChart();
+        HippoChart chart = Draw(kind, Table(typeof(int), row, row, row), c, false, columns);
+
+        Color tenth = Color.FromArgb(221, 61, 14);
+        if (kind == ChartKind.LineChart)
+            AssertColor(tenth, LineMidpoint(chart.Image, c, new[] { 50, 50, 50 }, 0));
+        else
+        {
+            int width = c.xUnitPixel / 12;
+            AssertColor(tenth, chart.Image.GetPixel(c.Zero.X + width + 9 * width + width / 2, ValueY(c, 25)));
+        }
+    }
+
+    [Theory]
+    [InlineData(ChartKind.LineChart)]
+    [InlineData(ChartKind.CurcularColumnChart)]
+    public void MoreRowsThanPixelsTakeOnePixelEach(ChartKind kind)
+    {
+        DataTable table = Table(typeof(int), new object[] { "a", 30 });
+        for (int i = 0; i < 600; i++)
+            table.Rows.Add("r" + i, 30);
+        CoordinateChart c = new CoordinateChart();
+        HippoChart chart = Draw(kind, table, c, false, "V1");
+
+        Assert.Equal(1, c.xUnitPixel);
+        Assert.InRange(FirstDarkY(chart.Image, c.Zero.X + 50, c), ValueY(c, 30) - 2, ValueY(c, 30) + 2);
+    }
+
+    [Theory]
+    [InlineData(ChartKind.LineChart, 0, "V1")]
+    [InlineData(ChartKind.LineChart, 1, "V1")]
+    [InlineData(ChartKind.CurcularColumnChart, 0, "V1")]
+    [InlineData(ChartKind.CurcularColumnChart, 0, "V1", "V2")]
+    public void TablesOfNoRowOrOneRowDrawTheirScaleAndLegend(ChartKind kind, int rows, params string[] columns)
+    {
+        DataTable table = Table(typeof(int), new object[] { "a", 10, 10 });
+        if (rows == 0)
+            table.Rows.Clear();
+        CoordinateChart c = new CoordinateChart();
+        HippoChart chart = Draw(kind, table, c, false, columns);
+
+        Assert.Equal(rows == 0 ? 10 : 20, c.MaxUnitValue);
+        Assert.Equal(columns.Length, LegendColors(chart.Image).Count);
+    }
+
+    [Fact]
+    public void PieOfZerosIsOneGreyDisc()
+    {
+        HippoChart chart = new HippoChart(ChartKind.PieGragh, W, H);
+        chart.IsDisplayFigures = true;
+        chart.DrawDefault();
+        chart.DrawChart(Table(typeof(int), new object[] { "a", 0 }, new object[] { "b", 0 }), "Name", "V1");
+
+        Rectangle pie = PieBounds(chart.Image);
+        foreach (double degrees in new double[] { 0, 90, 180, 270 })
+            Assert.Equal(Colors.DefaultPieETCColor.ToArgb(), PieAt(chart.Image, pie, degrees));
+    }
+
+    [Theory]
+    [InlineData(ChartKind.LineChart)]
+    [InlineData(ChartKind.CurcularColumnChart)]
+    [InlineData(ChartKind.PieGragh)]
+    public void EmptyValueCellsCountAsZero(ChartKind kind)
+    {
+        CoordinateChart c = new CoordinateChart();
+        HippoChart chart = Draw(kind, Table(typeof(int), new object[] { "a", 10 }, new object[] { "b", null },
+            new object[] { "c", 30 }), c, false, "V1");
+
+        if (kind == ChartKind.PieGragh)
+        {
+            Rectangle pie = PieBounds(chart.Image);
+            Assert.Equal(SliceColors[0].ToArgb(), PieAt(chart.Image, pie, 135));
+            Assert.Equal(SliceColors[1].ToArgb(), PieAt(chart.Image, pie, 315));
+        }
+        else
+        {
+            Assert.Equal(0, c.MinValue);
+            Assert.Equal(30, c.MaxValue);
+        }
+    }
 }

@@ -119,7 +119,7 @@ namespace Hippo
                                                  InnerRectangle.Width - 2 * Margins - marginRight                                             ,
                                                  InnerRectangle.Height - 2 * Margins - margineBottom                                          );
                                                  
-            Coordinative.xUnitPixel       = graphArea.Width  / Coordinative.XitemCount;
+            Coordinative.xUnitPixel       = Math.Max ( 1 , graphArea.Width  / Math.Max ( 1 , Coordinative.XitemCount ) );
             Coordinative.yUnitPixel       = graphArea.Height / yDivisionCount ;
 
             //Set Distribution
@@ -306,6 +306,7 @@ namespace Hippo
                         gp.Warp(xValuePoints , xValueStrRec) ;
 
                         ChartGraphic.FillPath(Sol , gp);        
+                        gp.Dispose();
                     }
                     else
 
@@ -416,8 +417,8 @@ namespace Hippo
                 }
             }
 
-            Coordinative.MaxValue = Max;
-            Coordinative.MinValue = Min;
+            Coordinative.MaxValue = source.Rows.Count == 0 ? 0 : Max;
+            Coordinative.MinValue = source.Rows.Count == 0 ? 0 : Min;
             GetUnitValue ();
         }
         /// <summary>
@@ -555,6 +556,10 @@ namespace Hippo
             if(chartdata.IndexOf('.') > -1)
             {
                 returndata = returndata.Substring(0,chartdata.IndexOf('.'));
+            }
+            if(returndata.Trim().Length == 0)
+            {
+                returndata = "0";
             }
             return returndata;
         }
@@ -705,11 +710,11 @@ namespace Hippo
                     BrushPenSets.PenSet[BrushIndex].Width = 1 ;
                 }
 
-                if ( Coordinative.LineType == Hippo.LineType.Default )
+                if ( Coordinative.XitemCount > 1 && Coordinative.LineType == Hippo.LineType.Default )
                 {
                     ChartGraphic.DrawCurve ( BrushPenSets.PenSet[BrushIndex] , pointValues , Figures.LineChartDefaultTention );
                 }
-                else
+                else if ( Coordinative.XitemCount > 1 )
                 {
                     ChartGraphic.DrawCurve ( BrushPenSets.PenSet[BrushIndex] , pointValues , Figures.LineChartCurvedTention );
                 }		
@@ -762,7 +767,10 @@ namespace Hippo
                 }
                 catch
                 {
-                    li.BackColor = Color.FromArgb( 86 + (q*15) , 151-(q*10) , q*30);
+                    li.BackColor = Color.FromArgb( (86 + (q*15)) & 255 , (151-(q*10)) & 255 , (q*30) & 255);
+                    BrushPenSets.BrushSetDefalut.Add(q, new SolidBrush(li.BackColor));
+                    BrushPenSets.PenSet.Add(q, new Pen(li.BackColor));
+                    BrushPenSets.PenOutline.Add(q, new Pen(li.BackColor));
                 }
                 li.ItemText = ValueColumns[q];
                 l.Add(q,li);
@@ -848,7 +856,7 @@ namespace Hippo
                         {
                             if(ThreeDgap != 1 && ( a == 0 || a == ( ThreeDgap - 1 )))
                             {
-                                ChartGraphic.DrawCurve ( BrushPenSets.PenOutline[q] , pointValues , Figures.LineChartDefaultTention );
+                                ChartGraphic.DrawCurve ( BrushPenSets.PenOutline[q] , pointValues , Figures.LineChartCurvedTention );
                             }
                             else
                             {

@@ -189,7 +189,7 @@ namespace Hippo
             }
             //画主标题
             SizeF sf = GetMeasurestring(Titles.TitleName,Titles.TitleFont);
-            RectangleF rf = new RectangleF(0, 0, Width, sf.Height + (float)_TitleY);
+            RectangleF rf = new RectangleF(0, 0, Width, sf.Height + _TitleY);
             ChartGraphic.DrawString(Titles.TitleName,Titles.TitleFont,new SolidBrush(Titles.TitleForeColor),rf,GetTitleStringFormat());
             //画inner矩形边缘
             if (Designer.IsDisplayLegendBox)
@@ -258,7 +258,7 @@ namespace Hippo
             }
 
             Font font = new Font("Arial", 8, FontStyle.Regular);
-            ChartGraphic.DrawString(Designer.LogoText, font, new SolidBrush(Designer.BackColor2), (float)GetCenterXPositionStr(Designer.LogoText, font, Width), (float)(Height - 15));
+            ChartGraphic.DrawString(Designer.LogoText, font, new SolidBrush(Designer.BackColor2), GetCenterXPositionStr(Designer.LogoText, font, Width), Height - 15);
         }
         protected void DrawLegemdBox(LegendItemList LegendList)
         {
@@ -319,16 +319,15 @@ namespace Hippo
         private Point[] GetBackRoundDesingLineArray(int Left, int Top, int Width, int Height, int CurvedSPan, int CurvedSPan2,int FolderAgree)
         {
             int Agree = 7;
-            int L=Left;
             Point[] P = new Point[]{
                 new Point(Left+ Agree, Top+CurvedSPan),
                 new Point(Left + Width - FolderAgree, Top+CurvedSPan2),
                 new Point(Left + Width-FolderAgree, Top+FolderAgree),
                 new Point(Left + Width-CurvedSPan2, Top+FolderAgree),
-                new Point(L + Width-CurvedSPan, Top+Height - Agree),
-                new Point(L + Width - Agree, Top+Height-CurvedSPan),
-                new Point(L+ Agree, Top+Height-CurvedSPan2),
-                new Point(L+CurvedSPan2, Top+Height-Agree),
+                new Point(Left + Width-CurvedSPan, Top+Height - Agree),
+                new Point(Left + Width - Agree, Top+Height-CurvedSPan),
+                new Point(Left+ Agree, Top+Height-CurvedSPan2),
+                new Point(Left+CurvedSPan2, Top+Height-Agree),
                 new Point(Left+CurvedSPan, Top+Agree),
 
             };

@@ -175,15 +175,6 @@ namespace Hippo
                         BrushPenSets.PenSet [i].DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
                     }
 
-                    if ( Coordinative.DashTypes == DashType.Dash )
-                    {
-                        BrushPenSets.PenSet [i].DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                    }
-                    else if ( Coordinative.DashTypes == DashType.Dot )
-                    {
-                        BrushPenSets.PenSet [i].DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-                    }
-
                     if ( d == 0 )
                     {
                         ChartGraphic.FillRectangles (BrushPenSets.BrushSetDefalut [i], RecOne);

@@ -112,7 +112,6 @@ namespace Hippo
             Chart.DesignType = DesignType;
             Chart.Designer = Desiner;
 
-            Chart.Titles = this.Titles;
             Chart.ThreeDivision = ThreeDivision;
             if (Coordinative == null)
             {

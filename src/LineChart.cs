@@ -545,10 +545,7 @@ namespace Hippo
                 StartCap = LineCap.Round;
                 EndCap = LineCap.ArrowAnchor;
             }
-            LineCap [] returnlinecaps = new LineCap [2];
-            returnlinecaps[0] = StartCap;
-            returnlinecaps[1] = EndCap;
-            return returnlinecaps;
+            return new LineCap [] { StartCap , EndCap };
         }
         protected string CheckDataValidation ( string chartdata )
         {
@@ -631,12 +628,7 @@ namespace Hippo
         /// <param name="ValueColumn">String ValueColumn is Column in datatable source</param>
         public override void DrawChart(DataTable chartSource, string NameColumn , string ValueColumn)
         {
-            DataTable source = chartSource;
-            string name = NameColumn;
-            string[] ValueColumns = new string[1];
-
-            ValueColumns[0] = ValueColumn;
-            ReadyToCoordinate(source , name , ValueColumns);
+            ReadyToCoordinate(chartSource , NameColumn , ValueColumn);
 
             int BrushIndex = BrushFirstIndex;
             BrushPenSets = new BrushPenSet(Palette , IsTransParent ,1, ChartKind.LineChart );

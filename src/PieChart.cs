@@ -123,10 +123,8 @@ namespace Hippo
                 DrawLegemdBox (li);
             }
 
-            int [] Angs;
+            int [] Angs = new int [6];
             int Ang1, Ang2, Ang3, Ang4, Ang5;
-            int [] TemSet = new int [6];
-            Angs = TemSet;
             foreach ( DictionaryEntry s in angles )
             {
                 Angs.SetValue ((int)s.Value, (int)s.Key);
@@ -237,22 +235,21 @@ namespace Hippo
         DrawStringFigures(Rectangle graArea, int [] Angles)
         {
             int x = 0, y = 0, sA = 0, Angle = 0;
-            Rectangle gR = graArea;
 
-            Point centerPoint = new Point (gR.Left + gR.Width / 2, gR.Top + gR.Height / 2);
-            Point accPoint = new Point (gR.Left + gR.Width, gR.Top + gR.Height / 2);
+            Point centerPoint = new Point (graArea.Left + graArea.Width / 2, graArea.Top + graArea.Height / 2);
+            Point accPoint = new Point (graArea.Left + graArea.Width, graArea.Top + graArea.Height / 2);
 
             for ( int d = 0 ; d < Angles.Length ; d++ )
             {
                 Angle = Angles [d];
                 sA += Angle;
 
-                double w = Convert.ToDouble (gR.Width);
-                double h = Convert.ToDouble (gR.Height);
+                double w = graArea.Width;
+                double h = graArea.Height;
 
                 double LongRadius = Math.Sqrt (Math.Pow (w, 2) * Math.Pow (Math.Sin (sA * Math.PI / 180), 2) + Math.Pow (h, 2) * Math.Pow (Math.Cos (sA * Math.PI / 180), 2)) / 2;
 
-                Point leadingPoint = new Point (Convert.ToInt32 (gR.Left + gR.Width / 2 + (LongRadius * Math.Cos (sA * Math.PI / 180))), Convert.ToInt32 (gR.Top + gR.Height / 2 + (LongRadius * Math.Sin (sA * Math.PI / 180))));
+                Point leadingPoint = new Point (Convert.ToInt32 (graArea.Left + graArea.Width / 2 + (LongRadius * Math.Cos (sA * Math.PI / 180))), Convert.ToInt32 (graArea.Top + graArea.Height / 2 + (LongRadius * Math.Sin (sA * Math.PI / 180))));
 
                 if ( Angle > 180 )
                 {
@@ -318,11 +315,11 @@ namespace Hippo
                 RdHeight = -1 * RdGap;
             }
 
-            Rectangle GraphArea = new Rectangle (InnerRectangle.Left + (int)(InnerRectangle.Width / 2) - RecommendedWidth / 2 + Margins + RdWidh, InnerRectangle.Top + (int)(InnerRectangle.Height / 2) - RecommendedHeight / 2 + ThreedivisionsW / 2 - depth + Margins + RdHeight, RecommendedWidth - Margins * 2, RecommendedHeight - Margins * 2);
+            Rectangle GraphArea = new Rectangle (InnerRectangle.Left + InnerRectangle.Width / 2 - RecommendedWidth / 2 + Margins + RdWidh, InnerRectangle.Top + InnerRectangle.Height / 2 - RecommendedHeight / 2 + ThreedivisionsW / 2 - depth + Margins + RdHeight, RecommendedWidth - Margins * 2, RecommendedHeight - Margins * 2);
 
             if ( !ThreeDivision.Is3D )
             {
-                GraphArea = new Rectangle (InnerRectangle.Left + (int)(InnerRectangle.Width / 2) - RecommendedHeight / 2 + Margins + RdWidh, InnerRectangle.Top + (int)(InnerRectangle.Height / 2) - RecommendedHeight / 2 + Margins + RdHeight, RecommendedHeight - Margins * 2, RecommendedHeight - Margins * 2);
+                GraphArea = new Rectangle (InnerRectangle.Left + InnerRectangle.Width / 2 - RecommendedHeight / 2 + Margins + RdWidh, InnerRectangle.Top + InnerRectangle.Height / 2 - RecommendedHeight / 2 + Margins + RdHeight, RecommendedHeight - Margins * 2, RecommendedHeight - Margins * 2);
             }
             else
             {
@@ -356,10 +353,8 @@ namespace Hippo
             int Sum = 0;
             int etc = 0;
 
-            foreach ( System.Data.DataRow s in _dr )
+            foreach ( System.Data.DataRow dr in _dr )
             {
-                System.Data.DataRow dr = (System.Data.DataRow)s;
-
                 Sum += ParseValue (dr [ValueColumn]);
 
                 if ( Cur > Length - 1 )
@@ -371,10 +366,8 @@ namespace Hippo
             }
 
             Cur = 0;
-            foreach ( System.Data.DataRow s in _dr )
+            foreach ( System.Data.DataRow dr in _dr )
             {
-                System.Data.DataRow dr = (System.Data.DataRow)s;
-
                 if ( Cur == Length )
                 {
                     break;
@@ -385,9 +378,8 @@ namespace Hippo
                 Cur++;
             }
 
-            foreach ( object s in DataSources )
+            foreach ( DictionaryEntry d in DataSources )
             {
-                DictionaryEntry d = (DictionaryEntry)s;
                 percentages.Add (d.Key, Sum == 0 ? 0 : (int)d.Value * 100 / Sum);
 
                 angles.Add (d.Key, Sum == 0 ? 0 : (int)d.Value * 360 / Sum);
@@ -398,8 +390,8 @@ namespace Hippo
 
             int sumOfAngles = 0;
             int sumOfpercent = 0;
-            foreach ( object s in angles ) { DictionaryEntry d = (DictionaryEntry)s; sumOfAngles += (int)d.Value; }
-            foreach ( object s in percentages ) { DictionaryEntry d = (DictionaryEntry)s; sumOfpercent += (int)d.Value; }
+            foreach ( DictionaryEntry d in angles ) { sumOfAngles += (int)d.Value; }
+            foreach ( DictionaryEntry d in percentages ) { sumOfpercent += (int)d.Value; }
             percentages.Add (Length, Sum == 0 ? 0 : 100 - sumOfpercent);
             angles.Add (Length, Sum == 0 ? 0 : 360 - sumOfAngles);
         }

@@ -14,7 +14,7 @@ namespace Hippo
         private Graphics _ChartGraphic;
         private Rectangle _ChartRectangle;
         private Rectangle _InnerRectangle;
-        private Pen _P;
+        private Pen _BackLinePen;
         private readonly int _Width;
         private readonly int _Height;
         private ChartDesigner _Designer;
@@ -165,7 +165,7 @@ namespace Hippo
                 Designer = new ChartDesigner();
             if (ThreeDivision == null)
                 ThreeDivision = new ThreeDimention();
-            _P = new Pen(new SolidBrush(Designer.BackLine), 1);
+            _BackLinePen = new Pen(new SolidBrush(Designer.BackLine), 1);
             ChartRectangle = new Rectangle(0, 0, Width, Height);
 
             if (designTyp != ChartDesignType.Classic)
@@ -173,7 +173,7 @@ namespace Hippo
                 ChartGraphic.FillClosedCurve(GetBackColor(), GetBackRoundLineArray(0, 0, Width, Height, 0), FillMode.Alternate, Tension);
                 if (Designer.IsBackGroundLine)
                 {
-                    ChartGraphic.DrawClosedCurve(_P, GetBackRoundLineArray(0, 0, Width, Height, 1), Tension, FillMode.Alternate);
+                    ChartGraphic.DrawClosedCurve(_BackLinePen, GetBackRoundLineArray(0, 0, Width, Height, 1), Tension, FillMode.Alternate);
                 }
             }
             else
@@ -184,7 +184,7 @@ namespace Hippo
                 //画背景边缘
                 if (Designer.IsBackGroundLine)
                 {
-                    ChartGraphic.DrawRectangle(_P, 0, 0, Width - 1, Height - 1);
+                    ChartGraphic.DrawRectangle(_BackLinePen, 0, 0, Width - 1, Height - 1);
                 }
             }
             //画主标题
@@ -224,7 +224,7 @@ namespace Hippo
                 {
                     if (Designer.IsBackGroundLine)
                     {
-                        ChartGraphic.DrawClosedCurve(_P, GetBackRoundDesingLineArray(tmpInnerRectangle.Left, tmpInnerRectangle.Top, tmpInnerRectangle.Width, tmpInnerRectangle.Height, 1, 1, 8), Tension, FillMode.Alternate);
+                        ChartGraphic.DrawClosedCurve(_BackLinePen, GetBackRoundDesingLineArray(tmpInnerRectangle.Left, tmpInnerRectangle.Top, tmpInnerRectangle.Width, tmpInnerRectangle.Height, 1, 1, 8), Tension, FillMode.Alternate);
                     }
                     ChartGraphic.FillClosedCurve(new SolidBrush(Designer.BackColorInner), GetBackRoundDesingLineArray(InnerRectangle.Left, tmpInnerRectangle.Top, InnerRectangle.Width, InnerRectangle.Height, 1, 1, 8), FillMode.Alternate, Tension);
                     try
@@ -243,7 +243,7 @@ namespace Hippo
                 {
                     if (Designer.IsBackGroundLine)
                     {
-                        ChartGraphic.DrawClosedCurve(_P, GetBackRoundLineArray(tmpInnerRectangle.Left, tmpInnerRectangle.Top, tmpInnerRectangle.Width, tmpInnerRectangle.Height, 1), Tension, FillMode.Alternate);
+                        ChartGraphic.DrawClosedCurve(_BackLinePen, GetBackRoundLineArray(tmpInnerRectangle.Left, tmpInnerRectangle.Top, tmpInnerRectangle.Width, tmpInnerRectangle.Height, 1), Tension, FillMode.Alternate);
                     }
                     ChartGraphic.FillClosedCurve(new SolidBrush(Designer.BackColorInner), GetBackRoundLineArray(InnerRectangle.Left, tmpInnerRectangle.Top, InnerRectangle.Width, InnerRectangle.Height, 1), FillMode.Alternate, Tension);
                 }
@@ -252,7 +252,7 @@ namespace Hippo
             {
                 if (Designer.IsBackGroundLine)
                 {
-                    ChartGraphic.DrawRectangle(_P, tmpInnerRectangle.Left, tmpInnerRectangle.Top, tmpInnerRectangle.Width, tmpInnerRectangle.Height);
+                    ChartGraphic.DrawRectangle(_BackLinePen, tmpInnerRectangle.Left, tmpInnerRectangle.Top, tmpInnerRectangle.Width, tmpInnerRectangle.Height);
                 }
                 ChartGraphic.FillRectangle(new SolidBrush(Designer.BackColorInner), InnerRectangle);
             }
@@ -300,35 +300,35 @@ namespace Hippo
         /// </summary>
         private Point[] GetBackRoundLineArray(int Left, int Top, int Width, int Height, int CurvedSPan)
         {
-            int Agree = 7;
+            int Corner = 7;
             Point[] P = new Point[]{
-                new Point(Left+ Agree, Top+CurvedSPan),
-                new Point(Left + Width - Agree, Top+CurvedSPan),
-                new Point(Left + Width-CurvedSPan, Top+Agree),
-                new Point(Left + Width-CurvedSPan, Top+Height-Agree),
-                new Point(Left + Width - Agree, Top+Height-CurvedSPan),
-                new Point(Left+ Agree, Top+Height-CurvedSPan),
-                new Point(Left+CurvedSPan, Top+Height-Agree),
-                new Point(Left+CurvedSPan, Top+Agree),
+                new Point(Left+ Corner, Top+CurvedSPan),
+                new Point(Left + Width - Corner, Top+CurvedSPan),
+                new Point(Left + Width-CurvedSPan, Top+Corner),
+                new Point(Left + Width-CurvedSPan, Top+Height-Corner),
+                new Point(Left + Width - Corner, Top+Height-CurvedSPan),
+                new Point(Left+ Corner, Top+Height-CurvedSPan),
+                new Point(Left+CurvedSPan, Top+Height-Corner),
+                new Point(Left+CurvedSPan, Top+Corner),
             };
             return P;
         }
         /// <summary>
         /// Get Point array (for background image）
         /// </summary>
-        private Point[] GetBackRoundDesingLineArray(int Left, int Top, int Width, int Height, int CurvedSPan, int CurvedSPan2,int FolderAgree)
+        private Point[] GetBackRoundDesingLineArray(int Left, int Top, int Width, int Height, int CurvedSPan, int CurvedSPan2,int FoldCorner)
         {
-            int Agree = 7;
+            int Corner = 7;
             Point[] P = new Point[]{
-                new Point(Left+ Agree, Top+CurvedSPan),
-                new Point(Left + Width - FolderAgree, Top+CurvedSPan2),
-                new Point(Left + Width-FolderAgree, Top+FolderAgree),
-                new Point(Left + Width-CurvedSPan2, Top+FolderAgree),
-                new Point(Left + Width-CurvedSPan, Top+Height - Agree),
-                new Point(Left + Width - Agree, Top+Height-CurvedSPan),
-                new Point(Left+ Agree, Top+Height-CurvedSPan2),
-                new Point(Left+CurvedSPan2, Top+Height-Agree),
-                new Point(Left+CurvedSPan, Top+Agree),
+                new Point(Left+ Corner, Top+CurvedSPan),
+                new Point(Left + Width - FoldCorner, Top+CurvedSPan2),
+                new Point(Left + Width-FoldCorner, Top+FoldCorner),
+                new Point(Left + Width-CurvedSPan2, Top+FoldCorner),
+                new Point(Left + Width-CurvedSPan, Top+Height - Corner),
+                new Point(Left + Width - Corner, Top+Height-CurvedSPan),
+                new Point(Left+ Corner, Top+Height-CurvedSPan2),
+                new Point(Left+CurvedSPan2, Top+Height-Corner),
+                new Point(Left+CurvedSPan, Top+Corner),
 
             };
             return P;

@@ -26,13 +26,13 @@ namespace Hippo
         public override void DrawChart (DataTable chartSource, string NameColumn, string ValueColumn)
         {
 
-            // 1. ProcessCoordinative 좌표 채우기 및 기본 값 초기화 성정
+            // 좌표 채우기 및 기본 값 초기화 성정
             ReadyToCoordinate (chartSource, NameColumn, ValueColumn);
 
-            // 1-1.각 구역별 Brush,Pen 초기화
+            // 각 구역별 Brush,Pen 초기화
             BrushPenSets = new BrushPenSet (Palette, IsTransParent, 1, ChartKind.CurcularColumnChart);
 
-            // 1-2. 범례 박스 그리기
+            // 범례 박스 그리기
             if (Designer.IsDisplayLegendBox)
             {
                 LegendItem innerLegend = new LegendItem ();
@@ -44,9 +44,9 @@ namespace Hippo
                 DrawLegemdBox (Items);
             }
 
-            // 2. 그래프 그리기
+            // 그래프 그리기
             Rectangle [] RecOne = new Rectangle [Coordinative.XitemCount];
-            int Width = 3;
+            int DiscHeight = 3;
 
             if (ThreeDivision.Is3D)
             {
@@ -58,11 +58,11 @@ namespace Hippo
 
                     for ( int n = 0 ; n < y ; n++ )
                     {
-                        ChartGraphic.DrawEllipse (BrushPenSets.PenSet [0], new Rectangle (new System.Drawing.Point (x, Coordinative.Zero.Y - n), new Size (Coordinative.xUnitPixel * 2 / 5, Width)));
+                        ChartGraphic.DrawEllipse (BrushPenSets.PenSet [0], new Rectangle (new System.Drawing.Point (x, Coordinative.Zero.Y - n), new Size (Coordinative.xUnitPixel * 2 / 5, DiscHeight)));
 
                         if ( n == y - 1 )
                         {
-                            ChartGraphic.FillEllipse (BrushPenSets.BrushSetDefalut [0], new Rectangle (new System.Drawing.Point (x, Coordinative.Zero.Y - n), new Size (Coordinative.xUnitPixel * 2 / 5, Width)));
+                            ChartGraphic.FillEllipse (BrushPenSets.BrushSetDefalut [0], new Rectangle (new System.Drawing.Point (x, Coordinative.Zero.Y - n), new Size (Coordinative.xUnitPixel * 2 / 5, DiscHeight)));
                         }
                     }
                 }
@@ -75,14 +75,14 @@ namespace Hippo
                     int y = int.Parse (CheckDataValidation (chartSource.Rows [i - 1] [ValueColumn].ToString ())) *
                             Coordinative.yUnitPixel / Coordinative.RepsntValue;
 
-                    RecOne.SetValue (new Rectangle (new System.Drawing.Point (x - Coordinative.xUnitPixel / 5, Coordinative.Zero.Y - y), new Size (System.Math.Max (1, Coordinative.xUnitPixel * 2 / 5), y - Width / 2)), i - 1);
+                    RecOne.SetValue (new Rectangle (new System.Drawing.Point (x - Coordinative.xUnitPixel / 5, Coordinative.Zero.Y - y), new Size (System.Math.Max (1, Coordinative.xUnitPixel * 2 / 5), y - DiscHeight / 2)), i - 1);
                     if ( IsDisplayFigures )
                     {
-                        ChartGraphic.DrawString (chartSource.Rows [i - 1][ValueColumn].ToString (), new Font ("Arial", 7F, FontStyle.Regular), Sol, new Point (RecOne [i - 1].X, RecOne [i - 1].Y - 10));
+                        ChartGraphic.DrawString (chartSource.Rows [i - 1][ValueColumn].ToString (), new Font ("Arial", 7F, FontStyle.Regular), TextBrush, new Point (RecOne [i - 1].X, RecOne [i - 1].Y - 10));
                     }
                 }
 
-                // 2-1. PathGradientBrush 으로 드래프트에 사용될 그라데이션 셋 세팅
+                // PathGradientBrush 으로 드래프트에 사용될 그라데이션 셋 세팅
                 GraphicsPath RecOneGraphicsPath = new GraphicsPath (FillMode.Alternate);
                 RecOneGraphicsPath.AddRectangles (RecOne);
                 PathGradientBrush pathGradientBrush1 = new PathGradientBrush (RecOneGraphicsPath);
@@ -98,11 +98,11 @@ namespace Hippo
 
         public override void DrawChart (DataTable chartSource, string NameColumn, params string [] ValueColumns)
         {
-            ReadyToCoordinate (chartSource, NameColumn, ValueColumns);// 1. ProcessCoordinative 좌표 채우기 및 기본 값 초기화 성정
+            ReadyToCoordinate (chartSource, NameColumn, ValueColumns);// 좌표 채우기 및 기본 값 초기화 성정
 
-            BrushPenSets = new BrushPenSet (Palette, IsTransParent, 1, ChartKind.CurcularColumnChart);// 1-1.각 구역별 Brush,Pen 초기화
+            BrushPenSets = new BrushPenSet (Palette, IsTransParent, 1, ChartKind.CurcularColumnChart);// 각 구역별 Brush,Pen 초기화
 
-            LegendItemList Items = new LegendItemList ();// 1-2. 범례 박스 그리기
+            LegendItemList Items = new LegendItemList ();// 범례 박스 그리기
 
             Rectangle [] RecOne = new Rectangle [Coordinative.XitemCount];
             for ( int i = 0 ; i < ValueColumns.Length ; i++ )
@@ -161,7 +161,7 @@ namespace Hippo
 
                         if ( d == 0 && IsDisplayFigures )
                         {
-                            ChartGraphic.DrawString (chartSource.Rows [r - 1][ValueColumns [i]].ToString (), new Font ("Arial", 7F, FontStyle.Regular), Sol, new Point (RecOne [r - 1].X, RecOne [r - 1].Y - 10));
+                            ChartGraphic.DrawString (chartSource.Rows [r - 1][ValueColumns [i]].ToString (), new Font ("Arial", 7F, FontStyle.Regular), TextBrush, new Point (RecOne [r - 1].X, RecOne [r - 1].Y - 10));
                         }
                     }
 

@@ -30,10 +30,10 @@ namespace Hippo
 
     internal class LineChart : BaseChart
     {
-        protected SolidBrush Sol;
+        protected SolidBrush TextBrush;
         private Font TextFont;
         protected int ThreeDwidth = 0;
-        private int lineWidth = 1;
+        private int lineWidth = Figures.DefaultLineWidth;
 
         public LineChart(int width,int height):base(width,height)
         {
@@ -73,9 +73,9 @@ namespace Hippo
             yNameStrFormat.LineAlignment = StringAlignment.Center;
             yNameStrFormat.FormatFlags = StringFormatFlags.DirectionVertical;
 
-            int repriValue    = Figures.CoordinateRecRightEmpty;
+            int recRightEmpty    = Figures.CoordinateRecRightEmpty;
             int margineTop    = Figures.CoordinateRecTopEmpty;
-            Sol = new SolidBrush(Palette.DefaultPenColor);
+            TextBrush = new SolidBrush(Palette.DefaultPenColor);
             int margineBottom = 0;
             int xTestMinLimit = Figures.CoordinateXtextLimitEmpty;
             int gab = 0;
@@ -107,7 +107,7 @@ namespace Hippo
             {
                 ThreeDmargin = 0;
             }
-            marginRight = Coordinative.YTextWidthGap + maxValueWidth + repriValue + ThreeDimSpace;
+            marginRight = Coordinative.YTextWidthGap + maxValueWidth + recRightEmpty + ThreeDimSpace;
             margineBottom      = marginRight - margineTop;
 
             if ( margineBottom < xTestMinLimit)
@@ -150,7 +150,7 @@ namespace Hippo
             yNameStrRec = new Rectangle( new Point ( InnerRectangle.Left + 1 + Margins, graphArea.Top),
             new Size (Coordinative.YTextWidthGap , graphArea.Height + ThreeDimSpace ));								
 
-            //gain the focus of yName
+            //draw yName
             ChartGraphic.DrawString(Coordinative.YName ,
                 new Font("새굴림",9f ,FontStyle.Bold) , 
                 new SolidBrush(Palette.DefaultPenColor) ,
@@ -180,7 +180,7 @@ namespace Hippo
 
                 if( bCondition != 0)
                 {
-                    ChartGraphic.DrawString ( yStr , TextFont , Sol , yValueStrRec , yStrFormat );
+                    ChartGraphic.DrawString ( yStr , TextFont , TextBrush , yValueStrRec , yStrFormat );
                 }
 
 
@@ -236,8 +236,8 @@ namespace Hippo
             //X
             int yCoodinate = Coordinative.Zero.Y - 5;
             int yAxisValue = Coordinative.Zero.Y;
-            int LengthOfYcoordinate = 0;
-            int yDifference = 0;
+            int dashStartY = 0;
+            int dashEndY = 0;
             Rectangle xValueStrRec;
             Point DashXStr = new Point();
             Point DashXEnd = new Point();
@@ -247,16 +247,16 @@ namespace Hippo
                 DashXStr = new Point ( Coordinative.Zero.X + Coordinative.xUnitPixel * i , yCoodinate );
                 if(ThreeDivision.Is3D)
                 {
-                    LengthOfYcoordinate = yAxisValue - valuePixelGap;
-                    yDifference = yAxisValue + ThreeDimSpace - valuePixelGap;
+                    dashStartY = yAxisValue - valuePixelGap;
+                    dashEndY = yAxisValue + ThreeDimSpace - valuePixelGap;
                 }
                 else
                 {
-                    LengthOfYcoordinate = yCoodinate;
-                    yDifference = yAxisValue + ThreeDimSpace;
+                    dashStartY = yCoodinate;
+                    dashEndY = yAxisValue + ThreeDimSpace;
                 }
-                DashXStr = new Point ( Coordinative.Zero.X + Coordinative.xUnitPixel * i , LengthOfYcoordinate );
-                DashXEnd = new Point ( Coordinative.Zero.X + Coordinative.xUnitPixel * i - ThreeDimSpace , yDifference );
+                DashXStr = new Point ( Coordinative.Zero.X + Coordinative.xUnitPixel * i , dashStartY );
+                DashXEnd = new Point ( Coordinative.Zero.X + Coordinative.xUnitPixel * i - ThreeDimSpace , dashEndY );
                 ChartGraphic.DrawLine ( Pencils.PenYrepresentCoodinate , DashXStr , DashXEnd);
 
                 int valueDrawingGap = 0;
@@ -293,19 +293,19 @@ namespace Hippo
                         int y = xValueStrRec.Y;
                         int width = xValueStrRec.Width;
                         int height = xValueStrRec.Height;
-                        int cos = ThreeDimSpace/5 ;			
+                        int slant = ThreeDimSpace/5 ;			
                         int bottomGab = Margins;		
                         xValuePoints.SetValue ( new PointF ( x ,y ) , 0 );
                         xValuePoints.SetValue ( new PointF ( x+width ,y ) , 1 );
-                        xValuePoints.SetValue ( new PointF ( x-cos , y+height-bottomGab ) , 2 );
-                        xValuePoints.SetValue ( new PointF ( x+width-cos , y+height-bottomGab ) , 3);
+                        xValuePoints.SetValue ( new PointF ( x-slant , y+height-bottomGab ) , 2 );
+                        xValuePoints.SetValue ( new PointF ( x+width-slant , y+height-bottomGab ) , 3);
 
                         GraphicsPath gp = new GraphicsPath( xValuePoints, new byte[] {1, 1, 1, 128});
                         gp.FillMode = FillMode.Winding;                                    
                         gp.AddString(chartSource.Rows[i-1][NameColumn].ToString(),TextFont.FontFamily, (int)TextFont.Style, TextFont.Size + 1, xValueStrRec,xStrFormat);
                         gp.Warp(xValuePoints , xValueStrRec) ;
 
-                        ChartGraphic.FillPath(Sol , gp);        
+                        ChartGraphic.FillPath(TextBrush , gp);        
                         gp.Dispose();
                     }
                     else
@@ -313,7 +313,7 @@ namespace Hippo
                     {
                         ChartGraphic.DrawString ( chartSource.Rows[i-1][NameColumn].ToString(),
                             TextFont							,
-                            Sol			,
+                            TextBrush			,
                             xValueStrRec						,
                             xStrFormat							);
                     }
@@ -577,7 +577,7 @@ namespace Hippo
                     {
                         if ( i == 5 )
                         {
-                            //TellMeb TexTooLarges
+                            //text too large
                             isLength = 0;
                         }
                         else
@@ -604,7 +604,7 @@ namespace Hippo
                 {
                     if ( i == 5 )
                     {
-                        //TellMeb TexTooLarges
+                        //text too large
                         isLength = 0;
                     }
                     else
@@ -669,7 +669,7 @@ namespace Hippo
                     {
                         ChartGraphic.DrawString( chartSource.Rows[i-1][ValueColumn].ToString() ,
                             new Font("Arial",7,FontStyle.Regular)   ,
-                            Sol ,
+                            TextBrush ,
                             pointValues[i-1].X ,
                             pointValues[i-1].Y - 10              ) ;
                     }
@@ -802,7 +802,7 @@ namespace Hippo
                         {
                             ChartGraphic.DrawString( chartSource.Rows[i-1][ValueColumns[q]].ToString() ,
                                 new Font("Arial",7,FontStyle.Regular)   ,
-                                Sol ,
+                                TextBrush ,
                                 pointValues[i-1].X ,
                                 pointValues[i-1].Y + yPlus)  ;
                         }

@@ -9,9 +9,9 @@ namespace Hippo
         Figures()
         {
 		}
-        #endregion CoordinativeDeclare
+        #endregion constructor
 
-        #region FigureST
+        #region figures
         // GENERAL
         public static
         int

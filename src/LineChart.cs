@@ -73,7 +73,7 @@ namespace Hippo
             yNameStrFormat.LineAlignment = StringAlignment.Center;
             yNameStrFormat.FormatFlags = StringFormatFlags.DirectionVertical;
 
-            int recRightEmpty    = Figures.CoordinateRecRightEmpty;
+            int recRightEmpty = Figures.CoordinateRecRightEmpty;
             int margineTop    = Figures.CoordinateRecTopEmpty;
             TextBrush = new SolidBrush(Palette.DefaultPenColor);
             int margineBottom = 0;
